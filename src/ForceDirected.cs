@@ -135,7 +135,7 @@ namespace UI.NetworkDiagram
                                 // vertices farther apart have no effect.
                                 if (distance > 0 && distance < maxForce + v1.Ball.ActualWidth / 2 + v2.Ball.ActualWidth / 2)
                                 {
-                                    double deltaX = Math.Pow(maxForce / 2, 2) * ((v1.Position.X - v2.Position.X) / distance);
+                                    double deltaX = Math.Pow(repellingForceConst / distance, 2) * ((v1.Position.X - v2.Position.X) / distance);
                                     double deltaY = Math.Pow(repellingForceConst / distance, 2) * ((v1.Position.Y - v2.Position.Y) / distance);
 
                                     if (deltaX < -maxForce)
@@ -155,17 +155,21 @@ namespace UI.NetworkDiagram
                             }
                         }
 
-                        if (deltaPositions.X > 3 || deltaPositions.Y > 3)
+                        if (Math.Abs(deltaPositions.X) > 3 || Math.Abs(deltaPositions.Y) > 3)
                             cntMove++;
 
                         // Falls from about 1 at the start to 0 at maxIteration; at iteration 2500
                         // of 5000 it is 0.5.
                         double f = (((double)this.maxIteration - (double)iteration) / this.maxIteration);
                         Point halfForce = deltaPositions.ToPoint();
-                        if (halfForce.X > maxForce / 2)
+                        if (halfForce.X < -maxForce / 2)
+                            halfForce.X = -maxForce / 2;
+                        else if (halfForce.X > maxForce / 2)
                             halfForce.X = maxForce / 2;
 
-                        if (halfForce.Y > maxForce / 2)
+                        if (halfForce.Y < -maxForce / 2)
+                            halfForce.Y = -maxForce / 2;
+                        else if (halfForce.Y > maxForce / 2)
                             halfForce.Y = maxForce / 2;
 
 

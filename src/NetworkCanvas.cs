@@ -86,6 +86,7 @@ namespace UI.NetworkDiagram
             {
                 this.Children.Add(v.Ball);
                 v.Ball.SetValue(Canvas.ZIndexProperty, 2);
+                v.VerticeSelected -= new OnVerticeSelected(v_VerticeSelected);
                 v.VerticeSelected += new OnVerticeSelected(v_VerticeSelected);
                 v.Position = new Vector((double)rn.Next(Width), (double)rn.Next(Height));
 
