@@ -64,7 +64,7 @@ namespace UI.NetworkDiagram
                 // edge of 100 and a rect 760 wide, the ratio is 200/760, about 0.263, and that
                 // edge's target becomes 380. With no edges the ratio is 0, but then the attraction
                 // loop never runs.
-                double normalizationRatio = (maxEdgeLength * 2 / Math.Max(constraintRect.Width, constraintRect.Height));
+                double normalizationRatio = maxEdgeLength * 2 / Math.Max(constraintRect.Width, constraintRect.Height);
 
                 int cntMove = 0;
 
@@ -160,7 +160,7 @@ namespace UI.NetworkDiagram
 
                         // Falls from about 1 at the start to 0 at maxIteration; at iteration 2500
                         // of 5000 it is 0.5.
-                        double f = (((double)this.maxIteration - (double)iteration) / this.maxIteration);
+                        double f = ((double)this.maxIteration - iteration) / this.maxIteration;
                         Point halfForce = deltaPositions.ToPoint();
                         if (halfForce.X < -maxForce / 2)
                             halfForce.X = -maxForce / 2;
@@ -173,13 +173,10 @@ namespace UI.NetworkDiagram
                             halfForce.Y = maxForce / 2;
 
 
-                        double offsetX = 10;
-                        double offsetY = 10;
-
                         // The margin is half the circle size scaled by f. A circle 40 wide keeps
                         // 20 from the edge at first and 10 by iteration 2500.
-                        offsetX = v1.Ball.ActualWidth / 2;
-                        offsetY = v1.Ball.ActualHeight / 2;
+                        double offsetX = v1.Ball.ActualWidth / 2;
+                        double offsetY = v1.Ball.ActualHeight / 2;
 
 
                         offsetX = offsetX * f;

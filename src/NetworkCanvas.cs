@@ -88,7 +88,7 @@ namespace UI.NetworkDiagram
                 v.Ball.SetValue(Canvas.ZIndexProperty, 2);
                 v.VerticeSelected -= new OnVerticeSelected(v_VerticeSelected);
                 v.VerticeSelected += new OnVerticeSelected(v_VerticeSelected);
-                v.Position = new Vector((double)rn.Next(Width), (double)rn.Next(Height));
+                v.Position = new Vector(rn.Next(Width), rn.Next(Height));
 
                 this.Children.Add(v.Label);
                 v.Label.SetValue(Canvas.ZIndexProperty, 3);
@@ -154,7 +154,7 @@ namespace UI.NetworkDiagram
             {
                 iteration++;
 
-                if ((_Renderer != null))
+                if (_Renderer != null)
                 {
                     if (_Renderer.IsStopped)
                         StopSimulation();
