@@ -38,13 +38,13 @@ namespace UI.NetworkDiagram
             }
             else if (Transform is ScaleTransform)
             {
-                ScaleTransform scaleTranform = Transform as ScaleTransform;
+                ScaleTransform scaleTransform = Transform as ScaleTransform;
                 // Only the scale factors are set, so the translation cells keep their identity
                 // zeros.
-                mat.M11 = scaleTranform.ScaleX;
+                mat.M11 = scaleTransform.ScaleX;
                 mat.M12 = 0;
                 mat.M21 = 0;
-                mat.M22 = scaleTranform.ScaleY;
+                mat.M22 = scaleTransform.ScaleY;
             }
             else if (Transform is SkewTransform)
             {
